@@ -1,0 +1,9 @@
+namespace SystemDashboard
+{
+    public class UnitManager
+    {
+        public UnitManager(PersistentSettings settings)
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using OpenHardwareMonitor.Hardware;
+
+namespace SystemDashboard
+{
+    public class UpdateVisitor : IVisitor
+    {
+        public void VisitComputer(Computer computer)
+        {
+            computer.Traverse(this);
+        }
+
+        public void VisitHardware(IHardware hardware)
+        {
+            hardware.Update();
+        }
+    }
+}
