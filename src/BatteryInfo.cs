@@ -28,8 +28,9 @@ namespace SystemDashboard
         private static ManagementBaseObject GetFirst(string className)
         {
             using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\WMI", "SELECT * FROM " + className))
+            using (ManagementObjectCollection results = searcher.Get())
             {
-                return searcher.Get().Cast<ManagementBaseObject>().First();
+                return results.Cast<ManagementBaseObject>().First();
             }
         }
     }

@@ -12,6 +12,10 @@ namespace SystemDashboard
         public void VisitHardware(IHardware hardware)
         {
             hardware.Update();
+            foreach (IHardware subHardware in hardware.SubHardware)
+            {
+                this.VisitHardware(subHardware);
+            }
         }
     }
 }

@@ -30,6 +30,7 @@ namespace SystemDashboard
             this.refreshTimer.Interval = 1500;
             this.refreshTimer.Tick += new System.EventHandler(this.refreshTimer_Tick);
             this.refreshTimer.Enabled = true;
+            this.Closed += (sender, e) => this.refreshTimer.Dispose();
         }
 
         private void refreshTimer_Tick(object sender, EventArgs e)

@@ -12,6 +12,8 @@ namespace OpenHardwareMonitor.Hardware
 
     public interface IHardware
     {
+        IHardware[] SubHardware { get; }
+
         void Update();
     }
 
@@ -132,6 +134,11 @@ namespace OpenHardwareMonitor.Hardware
 
         public int Load;
         public int Temperature;
+
+        public IHardware[] SubHardware
+        {
+            get { return new IHardware[0]; }
+        }
 
         public void Update()
         {
